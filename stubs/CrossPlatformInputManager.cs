@@ -1,0 +1,13 @@
+// Stand-in for the Standard Assets' cross-platform input: reads the engine's axes.
+using UnityEngine;
+
+namespace UnityStandardAssets.CrossPlatformInput
+{
+	public static class CrossPlatformInputManager
+	{
+		public static float GetAxis(string name)
+		{
+			return Input.GetAxis(name);
+		}
+	}
+}
