@@ -1,0 +1,71 @@
+using UnityEngine;
+using Xunit;
+
+public class DrivingTests
+{
+	[Fact]
+	public void StickMovesAlongHeadingAndClampsToField()
+	{
+		Host.Load("Level1");
+		Transform player = GameObject.FindGameObjectWithTag("Player").transform;
+		Engine.SetAxis("Horizontal", 1f);
+		Host.Run(0.04f);
+		Assert.Equal(90f, player.eulerAngles.y, 3);
+		Assert.Equal(0.2f, player.position.x, 4);
+		Assert.Equal(0.2f, player.position.z, 4);
+		Engine.SetAxis("Horizontal", 0f);
+		Host.Run(0.04f);
+		Assert.Equal(90f, player.eulerAngles.y, 3);
+		Assert.Equal(0.2f, player.position.x, 4);
+		player.position = new Vector3(199.9f, 0f, 0f);
+		Engine.SetAxis("Horizontal", 1f);
+		Engine.SetAxis("Vertical", -1f);
+		Host.Run(0.04f);
+		Assert.Equal(135f, player.eulerAngles.y, 3);
+		Assert.Equal(200f, player.position.x);
+	}
+	[Fact]
+	public void KeysSelectCameraAndLaterKeyWins()
+	{
+		Host.Load("Level1");
+		ChangeCamera cameras = Object.FindObjectOfType<ChangeCamera>();
+		Assert.True(cameras.cameraOne.activeSelf);
+		Assert.False(cameras.cameraTwo.activeSelf || cameras.cameraThree.activeSelf);
+		Engine.PressKey(KeyCode.Alpha2);
+		Engine.Frame(Program.Step);
+		Assert.True(cameras.cameraTwo.activeSelf);
+		Assert.False(cameras.cameraOne.activeSelf || cameras.cameraThree.activeSelf);
+		Engine.PressKey(KeyCode.Alpha3);
+		Engine.PressKey(KeyCode.Alpha1);
+		Engine.Frame(Program.Step);
+		Assert.True(cameras.cameraThree.activeSelf);
+		Assert.False(cameras.cameraOne.activeSelf || cameras.cameraTwo.activeSelf);
+	}
+	[Fact]
+	public void StopTimeSlowsTheWorldAndTogglesBack()
+	{
+		Host.Load("Level1");
+		Engine.Frame(Program.Step);
+		TimeStopScript timeStop = Object.FindObjectOfType<TimeStopScript>();
+		Renderer person = GameObject.FindGameObjectWithTag("SmallSpore").transform.GetChild(2).GetComponent<Renderer>();
+		ParticleSystem particles = timeStop.particlesHandler.GetComponent<ParticleSystem>();
+		timeStop.StopTime();
+		Assert.Equal(0.2f, Time.timeScale);
+		Assert.Equal(0.3f, timeStop.backMusic.pitch);
+		Assert.Equal(4f, PlayerMovement.timeMultiply);
+		Assert.False(timeStop.sun.enabled);
+		Assert.True(timeStop.particlesHandler.activeSelf);
+		Assert.Same(timeStop.newPlayerMaterial, timeStop.player.GetComponent<Renderer>().material);
+		Assert.Same(timeStop.newPersonMaterial, person.material);
+		Host.Run(1f);
+		Assert.Equal(1f, particles.time, 3);
+		timeStop.StopTime();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, timeStop.backMusic.pitch);
+		Assert.Equal(1f, PlayerMovement.timeMultiply);
+		Assert.True(timeStop.sun.enabled);
+		Assert.False(timeStop.particlesHandler.activeSelf);
+		Assert.Same(timeStop.oldPlayerMaterial, timeStop.player.GetComponent<Renderer>().material);
+		Assert.Same(timeStop.oldPersonMaterial, person.material);
+	}
+}
