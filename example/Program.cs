@@ -17,11 +17,12 @@ public static class Program
 		UnityEngine.Object.FindObjectOfType<Play>().PlayGame();
 		Engine.Frame(Program.Step);
 		GameManager game = GameManager.Instance;
-		TimeStopScript timeStop = UnityEngine.Object.FindObjectOfType<TimeStopScript>();
+		Transform player = GameObject.FindGameObjectWithTag("Player").transform;
+		TimeStopScript timeStop = player.GetComponent<TimeStopScript>();
 		float nextStatus = Time.time;
 		for (int frame = 0; frame < 20000 && !game.diePanel.activeSelf; frame++)
 		{
-			GameObject prey = GameObject.FindGameObjectsWithTag("SmallSpore").Where(p => p.GetComponent<SmallSpore>().enabled).OrderBy(p => Vector3.Distance(p.transform.position, timeStop.transform.position)).FirstOrDefault();
+			GameObject prey = GameObject.FindGameObjectsWithTag("SmallSpore").Where(p => p.GetComponent<SmallSpore>().enabled).OrderBy(p => Vector3.Distance(p.transform.position, player.position)).FirstOrDefault();
 			if (prey != null)
 			{
 				Program.Steer(prey.transform.position);

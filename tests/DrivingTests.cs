@@ -50,22 +50,20 @@ public class DrivingTests
 		Renderer person = GameObject.FindGameObjectWithTag("SmallSpore").transform.GetChild(2).GetComponent<Renderer>();
 		ParticleSystem particles = timeStop.particlesHandler.GetComponent<ParticleSystem>();
 		timeStop.StopTime();
-		Assert.Equal(0.2f, Time.timeScale);
-		Assert.Equal(0.3f, timeStop.backMusic.pitch);
-		Assert.Equal(4f, PlayerMovement.timeMultiply);
-		Assert.False(timeStop.sun.enabled);
-		Assert.True(timeStop.particlesHandler.activeSelf);
-		Assert.Same(timeStop.newPlayerMaterial, timeStop.player.GetComponent<Renderer>().material);
-		Assert.Same(timeStop.newPersonMaterial, person.material);
+		DrivingTests.AssertSlowed(timeStop, person, true);
 		Host.Run(1f);
 		Assert.Equal(1f, particles.time, 3);
 		timeStop.StopTime();
-		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal(1f, timeStop.backMusic.pitch);
-		Assert.Equal(1f, PlayerMovement.timeMultiply);
-		Assert.True(timeStop.sun.enabled);
-		Assert.False(timeStop.particlesHandler.activeSelf);
-		Assert.Same(timeStop.oldPlayerMaterial, timeStop.player.GetComponent<Renderer>().material);
-		Assert.Same(timeStop.oldPersonMaterial, person.material);
+		DrivingTests.AssertSlowed(timeStop, person, false);
+	}
+	private static void AssertSlowed(TimeStopScript timeStop, Renderer person, bool slowed)
+	{
+		Assert.Equal(slowed ? 0.2f : 1f, Time.timeScale);
+		Assert.Equal(slowed ? 0.3f : 1f, timeStop.backMusic.pitch);
+		Assert.Equal(slowed ? 4f : 1f, PlayerMovement.timeMultiply);
+		Assert.Equal(!slowed, timeStop.sun.enabled);
+		Assert.Equal(slowed, timeStop.particlesHandler.activeSelf);
+		Assert.Same(slowed ? timeStop.newPlayerMaterial : timeStop.oldPlayerMaterial, timeStop.player.GetComponent<Renderer>().material);
+		Assert.Same(slowed ? timeStop.newPersonMaterial : timeStop.oldPersonMaterial, person.material);
 	}
 }
