@@ -214,7 +214,7 @@ namespace UnityEngine
 		/// </summary>
 		public void Translate(Vector3 v)
 		{
-			float yaw = this.eulerAngles.y * Mathf.Deg2Rad;
+			float yaw = this.eulerAngles.y * MathF.PI / 180f;
 			this.position += new Vector3(v.x * MathF.Cos(yaw) + v.z * MathF.Sin(yaw), v.y, v.z * MathF.Cos(yaw) - v.x * MathF.Sin(yaw));
 		}
 	}
@@ -474,7 +474,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float Deg2Rad = MathF.PI / 180f;
 		public static float Clamp(float value, float min, float max)
 		{
 			return Math.Clamp(value, min, max);
