@@ -59,7 +59,7 @@ public class TimeStopScript : MonoBehaviour {
 
 
             // Persons are found again at each slowdown so that anyone spawned after Start is
-            // included. The same array is then used to restore their materials.
+            // included, and again at each restore so that anyone destroyed meanwhile is left out.
             personsInScene = GameObject.FindGameObjectsWithTag("SmallSpore");
             ChangePersonMaterial();
 
@@ -80,6 +80,7 @@ public class TimeStopScript : MonoBehaviour {
 
             playerRenderer.material = oldPlayerMaterial;
 
+            personsInScene = GameObject.FindGameObjectsWithTag("SmallSpore");
             ChangePersonMaterialBack();
         }
     }

@@ -171,6 +171,8 @@ namespace UnityEngine
 			}
 			Engine.objects.Remove(target);
 			Engine.components.RemoveAll(c => c.gameObject == target);
+			// A destroyed object holds no components, so a script that still reaches one fails.
+			target.components.Clear();
 		}
 	}
 

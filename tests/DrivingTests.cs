@@ -45,18 +45,21 @@ public class DrivingTests
 	public void StopTimeSlowsTheWorldAndTogglesBack()
 	{
 		Host.Load("Level1");
-		Engine.Frame(Program.Step);
+		Host.Run(2.1f);
 		TimeStopScript timeStop = Object.FindObjectOfType<TimeStopScript>();
-		Renderer person = GameObject.FindGameObjectWithTag("SmallSpore").transform.GetChild(2).GetComponent<Renderer>();
+		GameObject[] persons = GameObject.FindGameObjectsWithTag("SmallSpore");
 		ParticleSystem particles = timeStop.particlesHandler.GetComponent<ParticleSystem>();
 		timeStop.StopTime();
-		DrivingTests.AssertSlowed(timeStop, person, true);
+		DrivingTests.AssertSlowed(timeStop, persons, true);
 		Host.Run(1f);
 		Assert.Equal(1f, particles.time, 3);
+		// A person run over while slowed is destroyed before time is restored.
+		Host.Drive(persons[0].transform, () => !persons[0].GetComponent<SmallSpore>().enabled);
+		Host.Run(26f);
 		timeStop.StopTime();
-		DrivingTests.AssertSlowed(timeStop, person, false);
+		DrivingTests.AssertSlowed(timeStop, GameObject.FindGameObjectsWithTag("SmallSpore"), false);
 	}
-	private static void AssertSlowed(TimeStopScript timeStop, Renderer person, bool slowed)
+	private static void AssertSlowed(TimeStopScript timeStop, GameObject[] persons, bool slowed)
 	{
 		Assert.Equal(slowed ? 0.2f : 1f, Time.timeScale);
 		Assert.Equal(slowed ? 0.3f : 1f, timeStop.backMusic.pitch);
@@ -64,6 +67,10 @@ public class DrivingTests
 		Assert.Equal(!slowed, timeStop.sun.enabled);
 		Assert.Equal(slowed, timeStop.particlesHandler.activeSelf);
 		Assert.Same(slowed ? timeStop.newPlayerMaterial : timeStop.oldPlayerMaterial, timeStop.player.GetComponent<Renderer>().material);
-		Assert.Same(slowed ? timeStop.newPersonMaterial : timeStop.oldPersonMaterial, person.material);
+		Assert.NotEmpty(persons);
+		foreach (GameObject person in persons)
+		{
+			Assert.Same(slowed ? timeStop.newPersonMaterial : timeStop.oldPersonMaterial, person.transform.GetChild(2).GetComponent<Renderer>().material);
+		}
 	}
 }
