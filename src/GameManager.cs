@@ -41,6 +41,7 @@ public class GameManager: MonoBehaviour
 	/// </summary>
 	private float time = 60f;
 	private float timeDivide = 60f;
+	private bool dead;
 	public GameManager()
 	{
 	}
@@ -132,9 +133,14 @@ public class GameManager: MonoBehaviour
 		Time.timeScale = 0f;
 		this.gameCamera.SetActive(false);
 		this.wastedCamera.SetActive(true);
-		this.SaveScore();
-		SoundManager.Instance.backMusic.Stop();
-		SoundManager.Instance.wastedSource.Play();
+		// Update calls Die every frame once dead, so the score and the sounds are done only once.
+		if (!this.dead)
+		{
+			this.dead = true;
+			this.SaveScore();
+			SoundManager.Instance.backMusic.Stop();
+			SoundManager.Instance.wastedSource.Play();
+		}
 	}
 	public void Pause()
 	{
