@@ -27,6 +27,7 @@ public class Garage: MonoBehaviour
 		else
 		{
 			PlayerPrefs.SetInt("HighScore", this.score);
+			this.highScoreText.text = " X " + this.score;
 		}
 	}
 	public void Play()
