@@ -23,8 +23,10 @@ public class TimeStopScript : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        // Starting state matches normal time: sun lit, particles hidden.
+        // Starting state matches normal time: sun lit, particles hidden, the player at normal
+        // speed (timeMultiply is static, so a level reloaded while slowed would keep 4).
         sun.GetComponent<Light>().enabled = true;
+        PlayerMovement.timeMultiply = 1f;
 
         playerRenderer = player.GetComponent<Renderer>();
         personsInScene = EnemySpawn.Instance.personsInScene;
