@@ -42,6 +42,7 @@ public class GameManager: MonoBehaviour
 	private float time = 60f;
 	private float timeDivide = 60f;
 	private bool dead;
+	private float timeScaleBeforePause = 1f;
 	public GameManager()
 	{
 	}
@@ -148,6 +149,7 @@ public class GameManager: MonoBehaviour
 		// pause.
 		if (!this.onPause)
 		{
+			this.timeScaleBeforePause = Time.timeScale;
 			Time.timeScale = 0f;
 			SoundManager.Instance.backMusic.Pause();
 			this.mobileControl.SetActive(false);
@@ -165,7 +167,8 @@ public class GameManager: MonoBehaviour
 		if (this.onPause)
 		{
 			this.onPause = false;
-			Time.timeScale = 1f;
+			// Back to the scale before the pause, so slow motion stays on.
+			Time.timeScale = this.timeScaleBeforePause;
 			SoundManager.Instance.backMusic.Play();
 			this.mobileControl.SetActive(true);
 			this.fadePanel.SetActive(false);

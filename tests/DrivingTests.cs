@@ -53,6 +53,9 @@ public class DrivingTests
 		DrivingTests.AssertSlowed(timeStop, persons, true);
 		Host.Run(1f);
 		Assert.Equal(1f, particles.time, 3);
+		GameManager.Instance.Pause();
+		GameManager.Instance.Play();
+		DrivingTests.AssertSlowed(timeStop, persons, true);
 		// A person run over while slowed is destroyed before time is restored.
 		Host.Drive(persons[0].transform, () => !persons[0].GetComponent<SmallSpore>().enabled);
 		Host.Run(26f);

@@ -98,6 +98,7 @@ public class SurvivalTests
 	{
 		Host.Load("Level1");
 		GameManager dead = GameManager.Instance;
+		Object.FindObjectOfType<TimeStopScript>().StopTime();
 		dead.Damage(100f);
 		Engine.Frame(Program.Step);
 		dead.RestrtGame();
@@ -105,6 +106,7 @@ public class SurvivalTests
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotSame(dead, GameManager.Instance);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, PlayerMovement.timeMultiply);
 	}
 	[Fact]
 	public void WastedShowsScoreInGarageAndPlayStartsOver()
