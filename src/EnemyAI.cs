@@ -73,8 +73,6 @@ public class EnemyAI: MonoBehaviour
 	}
 	private Vector3 FollowVector()
 	{
-		Vector3 vector = default(Vector3);
-		vector = this.player.position;
-		return vector;
+		return this.player.position;
 	}
 }

@@ -62,10 +62,8 @@ public class NavAI: MonoBehaviour
 	}
 	private Vector3 EscapeVector()
 	{
-		Vector3 vector = default(Vector3);
 		// Equals self + 2 × (self − player): with the player at the origin and the agent at
 		// (2,0,0), the target is (6,0,0), twice the gap beyond the agent.
-		vector = this.player.position - (this.player.position - this.tform.position) * 3f;
-		return vector;
+		return this.player.position - (this.player.position - this.tform.position) * 3f;
 	}
 }
