@@ -13,7 +13,7 @@ public class ParticleAnimator: MonoBehaviour
 	}
 	private void Start()
 	{
-		this.lastTime = (double)Time.realtimeSinceStartup;
+		this.lastTime = Time.realtimeSinceStartup;
 	}
 	/// <summary>
 	/// Advances the particles by real elapsed time, so they keep moving while Time.timeScale is 0,
@@ -23,6 +23,6 @@ public class ParticleAnimator: MonoBehaviour
 	{
 		float secondsToSkip = Time.realtimeSinceStartup - (float)this.lastTime;
 		this.particle.Simulate(secondsToSkip, true, false);
-		this.lastTime = (double)Time.realtimeSinceStartup;
+		this.lastTime = Time.realtimeSinceStartup;
 	}
 }

@@ -15,7 +15,7 @@ public class Plant: MonoBehaviour
 			// may pass 100 until GameManager clamps it.
 			UnityEngine.Object.Destroy(base.gameObject);
 			Debug.Log("Eat Small Spore");
-			GameManager.Instance.fullness += (float)this.mealSmallSpore;
+			GameManager.Instance.fullness += this.mealSmallSpore;
 			SoundManager.Instance.soundManager.PlayOneShot(SoundManager.Instance.playerEat, 1f);
 		}
 	}
