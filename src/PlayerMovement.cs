@@ -45,10 +45,9 @@ public class PlayerMovement: MonoBehaviour
 		if (h != 0f || v != 0f)
 		{
 			Vector3 eulerAngles = base.transform.eulerAngles;
-			// Atan2(h, v) measures from +z toward +x, matching Unity yaw; 57.29578 converts
+			// Atan2(h, v) measures from +z toward +x, matching Unity yaw; Rad2Deg converts
 			// radians to degrees, so h=1, v=0 gives 90°.
-			float num = Mathf.Atan2(h, v) * 57.29578f;
-			eulerAngles.y = num;
+			eulerAngles.y = Mathf.Atan2(h, v) * Mathf.Rad2Deg;
 			base.transform.eulerAngles = eulerAngles;
 		}
 	}

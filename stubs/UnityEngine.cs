@@ -474,6 +474,10 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		/// <summary>
+		/// Degrees in one radian.
+		/// </summary>
+		public const float Rad2Deg = (float)(180.0 / Math.PI);
 		public static float Clamp(float value, float min, float max)
 		{
 			return Math.Clamp(value, min, max);
