@@ -40,7 +40,7 @@ public class WantedLevel : MonoBehaviour {
     public void Stars()
     {
         // Every fifth hit (5, 10, 15) raises the level, plays chatter and spawns cops.
-        if (gameManager.breakDown % 5 == 0)
+        if (gameManager.breakDown % countPersonForStar == 0)
         {
             Debug.Log("OSTTOK");
             this.starsCount =gameManager.breakDown / countPersonForStar;
