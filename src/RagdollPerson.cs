@@ -22,10 +22,8 @@ public class RagdollPerson: MonoBehaviour
 	/// </summary>
 	public void ActivateRagdoll()
 	{
-		Rigidbody[] componentsInChildren = base.GetComponentsInChildren<Rigidbody>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		foreach (Rigidbody rigidbody in base.GetComponentsInChildren<Rigidbody>())
 		{
-			Rigidbody rigidbody = componentsInChildren[i];
 			rigidbody.isKinematic = false;
 			rigidbody.detectCollisions = true;
 		}
@@ -37,10 +35,8 @@ public class RagdollPerson: MonoBehaviour
 	/// </summary>
 	public void DiactivateRagdoll()
 	{
-		Rigidbody[] componentsInChildren = base.GetComponentsInChildren<Rigidbody>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		foreach (Rigidbody rigidbody in base.GetComponentsInChildren<Rigidbody>())
 		{
-			Rigidbody rigidbody = componentsInChildren[i];
 			rigidbody.isKinematic = true;
 			rigidbody.detectCollisions = false;
 		}
