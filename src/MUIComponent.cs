@@ -72,90 +72,90 @@ public class MUIComponent: MSprite
 		{
 		case MUIComponent.AligmentType.LEFT:
 		{
-			// The screen y of 0 does not matter because only vector.x is read.
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, 0f));
-			this.x = vector.x + this.width * 0.5f;
+			// The screen y of 0 does not matter because only anchor.x is read.
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, 0f));
+			this.x = anchor.x + this.width * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.RIGHT:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, 0f));
-			this.x = vector.x - this.width * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, 0f));
+			this.x = anchor.x - this.width * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.BOTTOM:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(0f, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.y = vector.y + this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(0f, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.y = anchor.y + this.height * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.TOP:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(0f, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.y = vector.y - this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(0f, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.y = anchor.y - this.height * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.CENTER:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + MApplication.instance.viewArea.width * 0.5f + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + MApplication.instance.viewArea.height * 0.5f + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x;
-			this.y = vector.y;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + MApplication.instance.viewArea.width * 0.5f + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + MApplication.instance.viewArea.height * 0.5f + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x;
+			this.y = anchor.y;
 			break;
 		}
 		case MUIComponent.AligmentType.LEFT_CENTER:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + MApplication.instance.viewArea.height * 0.5f + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x + this.width * 0.5f;
-			this.y = vector.y;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + MApplication.instance.viewArea.height * 0.5f + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x + this.width * 0.5f;
+			this.y = anchor.y;
 			break;
 		}
 		case MUIComponent.AligmentType.RIGHT_CENTER:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + MApplication.instance.viewArea.height * 0.5f + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x - this.width * 0.5f;
-			this.y = vector.y;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + MApplication.instance.viewArea.height * 0.5f + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x - this.width * 0.5f;
+			this.y = anchor.y;
 			break;
 		}
 		case MUIComponent.AligmentType.TOP_CENTER:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + MApplication.instance.viewArea.width * 0.5f + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x;
-			this.y = vector.y - this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + MApplication.instance.viewArea.width * 0.5f + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x;
+			this.y = anchor.y - this.height * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.BOTTOM_CENTER:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + MApplication.instance.viewArea.width * 0.5f + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x;
-			this.y = vector.y + this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + MApplication.instance.viewArea.width * 0.5f + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x;
+			this.y = anchor.y + this.height * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.BOTTOM_LEFT:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x + this.width * 0.5f;
-			this.y = vector.y + this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x + this.width * 0.5f;
+			this.y = anchor.y + this.height * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.BOTTOM_RIGHT:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x - this.width * 0.5f;
-			this.y = vector.y + this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x - this.width * 0.5f;
+			this.y = anchor.y + this.height * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.TOP_RIGHT:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x - this.width * 0.5f;
-			this.y = vector.y - this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x - this.width * 0.5f;
+			this.y = anchor.y - this.height * 0.5f;
 			break;
 		}
 		case MUIComponent.AligmentType.TOP_LEFT:
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
-			this.x = vector.x + this.width * 0.5f;
-			this.y = vector.y - this.height * 0.5f;
+			Vector3 anchor = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + this.aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.yMax + this.aligmentPadding.y * MApplication.instance.scaleFactor));
+			this.x = anchor.x + this.width * 0.5f;
+			this.y = anchor.y - this.height * 0.5f;
 			break;
 		}
 		}
